@@ -40,6 +40,10 @@ namespace Mrx.Plugin
 			Objects[++lastId] = new DrawingObject { Points = points };
 			return lastId;
 		}
+		static ulong Merge(List<ulong> ids)
+		{
+			return Add(ids.SelectMany(id => Objects[id].Points).ToList());
+		}
 		static void Map(ulong id, Func<Point, Point> f)
 		{
 			Objects[id].Points = Objects[id].Points.Select(f).ToList();
@@ -50,12 +54,13 @@ namespace Mrx.Plugin
 		}
 		public static ulong LoftSolid(ref ulong first, int count)
 		{
-			return Add(Read(ref first, count).SelectMany(id => Objects[id].Points).ToList());
+			return Merge(Read(ref first, count));
 		}
 		public static ulong BoolUnion(ref ulong first, int count)
 		{
-			ulong union = LoftSolid(ref first, count);
-			Read(ref first, count).ForEach(ObjectDelete);
+			List<ulong> ids = Read(ref first, count);
+			ulong union = Merge(ids);
+			ids.ForEach(ObjectDelete);
 			return union;
 		}
 		public static void ObjectDelete(ulong id)
