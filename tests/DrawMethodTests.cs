@@ -39,6 +39,11 @@ namespace Tests
 			Assert.Equal(solid.Key, entry.Id);
 			Assert.Equal(1250, entry.Station);
 			Assert.Equal("路基", entry.Kind);
+
+			d["ha"] = 10;
+			draw(s, d, new List<ulong>());
+			List<Point> skewed = CCreateObject.Objects.Last().Value.Points;
+			Assert.Equal(skewed.Skip(8).Take(10).Select(q => (Math.Round(q.Y, 9), q.Z)), skewed.Skip(18).Take(10).Select(q => (Math.Round(q.Y, 9), q.Z)));
 		}
 	}
 }

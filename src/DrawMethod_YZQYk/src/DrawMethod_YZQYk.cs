@@ -77,11 +77,11 @@ namespace DrawMethod_YZQYk
 				
 				new Point(l,i-z/2+o,h),
 				
-				new Point(l,j-n/2,h),
-				new Point(l,j-n/2,h+e),
+				new Point(l,i-n/2,h),
+				new Point(l,i-n/2,h+e),
 				
-				new Point(l,j+n/2,h+e),
-				new Point(l,j+n/2,h),
+				new Point(l,i+n/2,h+e),
+				new Point(l,i+n/2,h),
 				
 				new Point(l,i+z/2-o,h),
 				
