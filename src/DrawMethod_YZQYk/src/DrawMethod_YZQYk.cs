@@ -43,10 +43,10 @@ namespace DrawMethod_YZQYk
             double k = m1;
             double s1 = (l+m)*Math.Tan(r);
             double t = (l+m+y)*Math.Tan(r);
-            double a1 = d["x"];
-            double a2 = d["y"];
-            double a3 = d["z"];
-            double a4 = d["北偏角"];
+            double posX = d["x"];
+            double posY = d["y"];
+            double posZ = d["z"];
+            double northAngle = d["北偏角"];
             Point[] pts = new Point[]
 			{
 				new Point(l,i-p/2,h),
@@ -178,8 +178,8 @@ namespace DrawMethod_YZQYk
 			
 			
 			
-			CCreateObject.ObjectTransform_Z(id12, a4);
-			CCreateObject.ObjectMove(id12, new Point(0, 0, 0), new Point(a1, a2, a3));
+			CCreateObject.ObjectTransform_Z(id12, northAngle);
+			CCreateObject.ObjectMove(id12, new Point(0, 0, 0), new Point(posX, posY, posZ));
 			
 			foreach (KeyValuePair<string, string> kv in s)
 			{
