@@ -16,7 +16,7 @@ namespace DrawMethod_YZQYk
         }
         void Draw(Dictionary<string, string> s, Dictionary<string, double> d, List<ulong> tempIds)
         {
-			double b1 = d["h"];//设计高
+			double designHeight = d["h"];//设计高
             double b2 = d["H2"];//盖梁2高
             double cd = d["H1"];//盖梁1高
             double e = d["H3"];//盖梁3高
@@ -29,7 +29,7 @@ namespace DrawMethod_YZQYk
             double po = d["L1"];//盖梁1长
             double q = d["L2"];//桥墩净距
             double r = d["ha"]*Math.PI/180;//斜交角度
-            double v = d["va"]*Math.PI/180;//横断面坡度
+            double crossSlope = d["va"]*Math.PI/180;//横断面坡度
             double w = 0.01;
             double x = d["ZPH"];//支座地脚螺栓凸起高度
             double y = d["ZPL"];//支座地脚螺栓凸起长度
@@ -37,7 +37,7 @@ namespace DrawMethod_YZQYk
             double g = (z-n)/2;//墩帽宽度 底部两侧宽度
             double l = po*Math.Cos(r);
             double m = q;
-            double h = l*Math.Tan(v)+b1;
+            double h = l*Math.Tan(crossSlope)+designHeight;
             double i = (l+m)*Math.Tan(r);
             double j = l*Math.Tan(r);
             double k = m1;
