@@ -39,7 +39,6 @@ namespace DrawMethod_YZQYk
             double m = q;
             double h = l*Math.Tan(crossSlope)+designHeight;
             double i = (l+m)*Math.Tan(r);
-            double j = l*Math.Tan(r);
             double k = m1;
             double s1 = (l+m)*Math.Tan(r);
             double t = (l+m+y)*Math.Tan(r);
